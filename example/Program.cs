@@ -53,6 +53,12 @@ namespace com.quavanex.alsavel.codegen.Example
       widget.Version = "1.0";
       widget.Behavior.Model = "CustomWrapped";
       widget.ToolboxItem = new DLGToolboxItemDef();
+      widget.Properties.Add(NewProperty("Caption", "string", "Hello"));
+      widget.Properties.Add(NewProperty("Tint", "Color", "Green"));
+      DLGCallbackDef clicked = new DLGCallbackDef();
+      clicked.Name = "Clicked";
+      clicked.Delegate = "OnClick";
+      widget.Callbacks.Add(clicked);
 
       VSDEnum color = new VSDEnum();
       color.Name = "Color";
@@ -94,6 +100,15 @@ namespace com.quavanex.alsavel.codegen.Example
       model.DescriptiveModel = new DLGDescriptiveModel();
       model.DescriptiveModel.ComponentsData = components;
       return model;
+    }
+
+    static DLGPropertyDef NewProperty(string iName, string iType, string iDefaultValue)
+    {
+      DLGPropertyDef result = new DLGPropertyDef();
+      result.Name = iName;
+      result.Type = iType;
+      result.DefaultValue = iDefaultValue;
+      return result;
     }
 
     static VSDDelegate NewDelegate(string iName)

@@ -11,7 +11,7 @@ namespace com.quavanex.alsavel.codegen.Dialog.PropertiesEditor
   /// <summary>
   /// Grille de base pour l'edition des propriétés d'un widget.
   /// </summary>
-  internal abstract class DLGBaseGridView : DataGridView
+  internal abstract class DLGBaseGridView : DLGGridView
   {
 
     #region Members

@@ -165,9 +165,10 @@ namespace com.quavanex.alsavel.codegen.Dialog.PropertiesEditor
 
       this._enumDesc = iEnumDesc;
 
-      // The grid keeps its default add-row, so a NewRowIndex row always exists for PrepareNewRow
-      // below.
-      this._enumGrid = new DataGridView();
+      // The grid's own add-row is turned off: as in DLGBaseGridView, this class keeps a blank last
+      // row itself, whose item joins the enum once a value is typed into it.
+      this._enumGrid = new DLGGridView();
+      this._enumGrid.AllowUserToAddRows = false;
       this._enumGrid.ColumnHeadersVisible = true;
       this._enumGrid.Columns.Add("DesignName","DesignName");
       this._enumGrid.Columns.Add("V5Name","V5Name");
@@ -196,10 +197,10 @@ namespace com.quavanex.alsavel.codegen.Dialog.PropertiesEditor
       }
 
       // On prépare la derniere ligne pour ajouter un nouveau
-      PrepareNewRow(this._enumGrid.Rows[this._enumGrid.NewRowIndex]);
+      PrepareNewRow(this._enumGrid.Rows[this._enumGrid.Rows.Add()]);
 
       this._enumGrid.CellValueChanged+=new DataGridViewCellEventHandler(EnumGrid_CellValueChanged);
-      this._enumGrid.UserAddedRow+=new DataGridViewRowEventHandler(EnumGrid_UserAddedRow);
+      this._enumGrid.UserDeletingRow+=new DataGridViewRowCancelEventHandler(EnumGrid_UserDeletingRow);
       this._enumGrid.UserDeletedRow+=new DataGridViewRowEventHandler(EnumGrid_UserDeletedRow);
 
     }
@@ -228,6 +229,13 @@ namespace com.quavanex.alsavel.codegen.Dialog.PropertiesEditor
         string newValue = row.Cells[e.ColumnIndex].Value.ToString();
         this._dialogModel.BeginUpdate();
 
+        // A value typed into the blank row adds its item to the enum, and a new blank row follows.
+        if (row==this._newRow)
+        {
+          this._enumDesc.Items.Add(item);
+          PrepareNewRow(this._enumGrid.Rows[this._enumGrid.Rows.Add()]);
+        }
+
         // Colonne du 1er nom
         if (e.ColumnIndex==0)
         {
@@ -250,24 +258,12 @@ namespace com.quavanex.alsavel.codegen.Dialog.PropertiesEditor
     }
 
     /// <summary>
-    /// e.Row is the new placeholder that appears once the user starts typing in the old one. The
-    /// pending item must be added before PrepareNewRow replaces _newRow, or it would be lost.
+    /// The blank row can never be deleted, so _newRow stays in the grid.
     /// </summary>
-    void EnumGrid_UserAddedRow(Object sender, DataGridViewRowEventArgs e)
+    void EnumGrid_UserDeletingRow(Object sender, DataGridViewRowCancelEventArgs e)
     {
-      try
-      {
-        this._dialogModel.BeginUpdate();
-        this._enumDesc.Items.Add(this._newRow.Tag as DLGEnumItem);
-        this.PrepareNewRow(e.Row);
-        this._dialogModel.EndUpdate();
-      }
-      catch(Exception ex)
-      {
-        _messagingHandler.ThrowFailure(ex);
-      }
-
-
+      if (e.Row==this._newRow)
+        e.Cancel = true;
     }
     /// <summary>
     /// Removal is by reference to the tagged item, not by name.

@@ -133,7 +133,7 @@ namespace com.quavanex.alsavel.codegen.Dialog.PropertiesEditor
       LDelegateCell.DisplayStyle = DataGridViewComboBoxDisplayStyle.DropDownButton;
       // Only the combo box columns are replaced; the name and description text cells are left as
       // they are.
-      iRow.Cells[1] = LDelegateCell;
+      ReplaceCell(iRow, 1, LDelegateCell);
       
       DataGridViewComboBoxCell LMergeableCell = new DataGridViewComboBoxCell();
       LMergeableCell.Items.Add("true");
@@ -141,7 +141,7 @@ namespace com.quavanex.alsavel.codegen.Dialog.PropertiesEditor
       // The cell shows "true", but the Mergeable field of the new definition is not set here.
       LMergeableCell.Value = "true";
       LMergeableCell.DisplayStyle = DataGridViewComboBoxDisplayStyle.DropDownButton;
-      iRow.Cells[2] = LMergeableCell;
+      ReplaceCell(iRow, 2, LMergeableCell);
 
       iRow.Cells[3].Value = LDelegate.Category;
     }

@@ -221,13 +221,13 @@ namespace com.quavanex.alsavel.codegen.Dialog.PropertiesEditor
             cell2.DisplayStyle = DataGridViewComboBoxDisplayStyle.DropDownButton;
             cell2.Items.AddRange((object[])_supportedTypes);
             cell2.Value = wDef.Type;
-            iRow.Cells[1] = cell2;
+            ReplaceCell(iRow, 1, cell2);
             DataGridViewComboBoxCell cell4 = new DataGridViewComboBoxCell();
             cell4.DisplayStyle = DataGridViewComboBoxDisplayStyle.DropDownButton;
             cell4.Items.Add("true");
             cell4.Items.Add("false");
             cell4.Value = "true";
-            iRow.Cells[3] = cell4;
+            ReplaceCell(iRow, 3, cell4);
             iRow.Cells[4].Value = wDef.Category;
         }
 
@@ -256,7 +256,7 @@ namespace com.quavanex.alsavel.codegen.Dialog.PropertiesEditor
 			
                    // A type change replaces the Default cell so its editor fits the new type; the
                    // stored default is reused and may be shown as its fallback.
-                   row.Cells[2] = GetDefaultValueCell(def.Type, def.DefaultValue);
+                   ReplaceCell(row, 2, GetDefaultValueCell(def.Type, def.DefaultValue));
 			    }
                  else if (iCell.ColumnIndex == 2)
                  {
