@@ -78,6 +78,7 @@ namespace com.quavanex.alsavel.codegen.Dialog.PropertiesEditor
             // change does not run CodePartsCombo_SelectedIndexChanged; the first part is loaded
             // directly below instead.
             _codePartsCombo.SelectedIndexChanged -= new EventHandler(CodePartsCombo_SelectedIndexChanged);
+            _codePartsCombo.Items.Clear();
             foreach (string lCodePart in lCodeParts)
             {
                 _codePartsCombo.Items.Add(lCodePart);

@@ -158,8 +158,8 @@ namespace com.quavanex.alsavel.codegen.Dialog.PropertiesEditor
                 int minorVer = (int)_minorVerEditor.Value;
                 string version = majorVer + "." + minorVer;
                 _widgetDesc.Version = version;
-                _dialogModel.EndUpdate();
             }
+            _dialogModel.EndUpdate();
         }
 
         private void MinorVerEditor_ValueChanged(object sender, EventArgs e)
