@@ -175,9 +175,9 @@ namespace com.quavanex.alsavel.codegen.Dialog.PropertiesEditor
     private void CreateDelegate_Click (Object sender, EventArgs e)
     {
       try {
-        // Nodes created here get only display text and an empty Name, so Load cannot find them by
-        // name until a rebuild sets Name from the model.
+        // The node Name follows the type name, as in InitEditableElements, so Load finds it.
         TreeNode LNode = new TreeNode ("NewDelegate");
+        LNode.Name = LNode.Text;
         _delegatesNode.Nodes.Add (LNode);
 
         // The model change sits between BeginUpdate and EndUpdate; the tree node is added before
@@ -221,9 +221,10 @@ namespace com.quavanex.alsavel.codegen.Dialog.PropertiesEditor
         TreeNode LNode = _itemsTree.SelectedNode;
 
         if (LNode != null && LNode.Tag != null) {
-          // No is the default answer, so only an explicit Yes goes on to delete.
+          // No is the default answer, so only an explicit Yes goes on to delete; a box closed
+          // with Escape answers neither and keeps the item.
           DialogResult LResult = VSDMessaging.ShowNLSYesNoMessage ("IDDDesignerMsg", "PromptDeleteDelegate", DialogResult.No);
-          if (LResult == DialogResult.No)
+          if (LResult != DialogResult.Yes)
             return;
 
           _dialogModel.BeginUpdate ();
@@ -255,6 +256,7 @@ namespace com.quavanex.alsavel.codegen.Dialog.PropertiesEditor
       try {
         // Same steps as CreateDelegate_Click, applied to the enum folder and the enum list.
         TreeNode LNode = new TreeNode ("NewEnum");
+        LNode.Name = LNode.Text;
         _enumsNode.Nodes.Add (LNode);
 
         _dialogModel.BeginUpdate ();
@@ -292,9 +294,9 @@ namespace com.quavanex.alsavel.codegen.Dialog.PropertiesEditor
         TreeNode LNode = _itemsTree.SelectedNode;
 
         if (LNode != null && LNode.Tag != null) {
-          // Same confirmation rule as the delegate delete: anything other than No goes ahead.
+          // Same confirmation rule as the delegate delete: only Yes goes ahead.
           DialogResult LResult = VSDMessaging.ShowNLSYesNoMessage ("IDDDesignerMsg", "PromptDeleteEnum", DialogResult.No);
-          if (LResult == DialogResult.No)
+          if (LResult != DialogResult.Yes)
             return;
 
           _dialogModel.BeginUpdate ();
@@ -428,6 +430,9 @@ namespace com.quavanex.alsavel.codegen.Dialog.PropertiesEditor
 
             _dialogModel.EndUpdate();
           }
+
+          // The node Name follows the new name, so Load finds the renamed item.
+          e.Node.Name = e.Label;
 
           // Selecting the node again runs AfterSelect, which rebuilds the editor for the renamed
           // item.
