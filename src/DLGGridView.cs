@@ -31,6 +31,24 @@ namespace com.quavanex.alsavel.codegen.Dialog.PropertiesEditor
     }
 
     /// <summary>
+    /// Mono's form, when it is activated again (after a message box closes, under a window manager),
+    /// selects its active control again and so makes the grid leave while the form's active control
+    /// is still the grid's own cell editor. Ending the edit there validated a refused value again,
+    /// and showed its message again, at every activation. On a real leave the form's active control
+    /// is already the other control, and the edit ends as usual.
+    /// </summary>
+    protected override void OnLeave(System.EventArgs e)
+    {
+      Form form = FindForm();
+      Control active = form == null ? null : form.ActiveControl;
+      while (active is ContainerControl && ((ContainerControl)active).ActiveControl != null)
+        active = ((ContainerControl)active).ActiveControl;
+      if (active != null && Contains(active))
+        return;
+      base.OnLeave(e);
+    }
+
+    /// <summary>
     /// Puts iCell in place of the row's cell at iIndex. Mono's indexer inserts the cell before the
     /// old one instead of replacing it, which shifts the later cells one column right, so the old
     /// cell is removed when it is still there.

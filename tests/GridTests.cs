@@ -70,5 +70,30 @@ namespace com.quavanex.alsavel.codegen.Tests
         Assert.Single(grid.Rows.Cast<DataGridViewRow>());
       }
     }
+
+    [Fact]
+    public void ARefusedNameIsShownOnceWhenTheFormSelectsItsActiveControlAgain()
+    {
+      using (Host host = new Host())
+      {
+        DataGridView grid = host.ShowTab("Properties");
+        Host.Edit(grid, 2, 0, "1bad");
+        // What Mono's form does when it is activated again, after the message box closes.
+        host.Window.ActiveControl = host.Window.ActiveControl;
+        Application.DoEvents();
+        Assert.Equal(new[] {"InvalidPropNameStart"}, host.Shown);
+        Host.Edit(grid, 2, 0, "Good");
+        Assert.Equal("Good", host.Model.WidgetDefData.Properties[2].Name);
+
+        // A real leave, to a tab button, still ends the edit.
+        grid.CurrentCell = grid[0, 3];
+        grid.BeginEdit(true);
+        grid.EditingControl.Text = "Foo";
+        grid.NotifyCurrentCellDirty(true);
+        Host.Find<RadioButton>(host.Panel.GetDesignView(), "Callbacks").Select();
+        Application.DoEvents();
+        Assert.Equal("Foo", host.Model.WidgetDefData.Properties[3].Name);
+      }
+    }
   }
 }
