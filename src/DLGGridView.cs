@@ -35,7 +35,9 @@ namespace com.quavanex.alsavel.codegen.Dialog.PropertiesEditor
     /// selects its active control again and so makes the grid leave while the form's active control
     /// is still the grid's own cell editor. Ending the edit there validated a refused value again,
     /// and showed its message again, at every activation. On a real leave the form's active control
-    /// is already the other control, and the edit ends as usual.
+    /// is already the other control, and the edit ends as usual. Ending it there hides the cell
+    /// editor while it still holds the keyboard, after which Mono moves the keyboard to no control,
+    /// so the keyboard is given to that other control.
     /// </summary>
     protected override void OnLeave(System.EventArgs e)
     {
@@ -46,6 +48,8 @@ namespace com.quavanex.alsavel.codegen.Dialog.PropertiesEditor
       if (active != null && Contains(active))
         return;
       base.OnLeave(e);
+      if (active != null && !form.ContainsFocus)
+        active.Focus();
     }
 
     /// <summary>

@@ -90,9 +90,12 @@ namespace com.quavanex.alsavel.codegen.Tests
         grid.BeginEdit(true);
         grid.EditingControl.Text = "Foo";
         grid.NotifyCurrentCellDirty(true);
-        Host.Find<RadioButton>(host.Panel.GetDesignView(), "Callbacks").Select();
+        RadioButton callbacks = Host.Find<RadioButton>(host.Panel.GetDesignView(), "Callbacks");
+        callbacks.Select();
         Application.DoEvents();
         Assert.Equal("Foo", host.Model.WidgetDefData.Properties[3].Name);
+        // The keyboard follows the selection instead of staying in the hidden cell editor.
+        Assert.True(callbacks.Focused);
       }
     }
   }
