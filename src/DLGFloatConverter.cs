@@ -57,10 +57,10 @@ namespace com.quavanex.alsavel.codegen.Dialog.PropertiesEditor
     public override object ConvertTo(ITypeDescriptorContext context, CultureInfo culture, object value, System.Type destinationType)
     {
       if (destinationType != typeof(string))
-        return base.ConvertFrom(context, culture, value);
+        return base.ConvertTo(context, culture, value, destinationType);
 
       if (value.GetType()!=typeof(DLGFloat))
-        return base.ConvertFrom(context, culture, value);
+        return base.ConvertTo(context, culture, value, destinationType);
 
       DLGFloat fl = (DLGFloat)value;
       return fl.Value;

@@ -572,6 +572,9 @@ namespace com.quavanex.alsavel.codegen.Dialog.PropertiesEditor
       // Only one editor is shown at a time; the reference to the other kind is cleared so renames
       // are sent only to the editor on screen.
       _mainContainer.Panel2.Controls.Clear ();
+      // The editor that was shown is released once it is off screen.
+      if (_activeEnumEditor != null) _activeEnumEditor.Dispose ();
+      if (_activeDelegateEditor != null) _activeDelegateEditor.Dispose ();
       _activeEnumEditor = null;
       _activeDelegateEditor = new DLGDelegateEditor (iDelegateDesc, _dialogModel);
       _mainContainer.Panel2.Controls.Add (_activeDelegateEditor);
@@ -588,6 +591,8 @@ namespace com.quavanex.alsavel.codegen.Dialog.PropertiesEditor
       _mainContainer.SuspendLayout ();
 
       _mainContainer.Panel2.Controls.Clear ();
+      if (_activeEnumEditor != null) _activeEnumEditor.Dispose ();
+      if (_activeDelegateEditor != null) _activeDelegateEditor.Dispose ();
       _activeDelegateEditor = null;
       _activeEnumEditor = new DLGEnumEditor (_serviceProvider, iEnumDesc, _dialogModel);
       _mainContainer.Panel2.Controls.Add (_activeEnumEditor);

@@ -35,8 +35,7 @@ namespace com.quavanex.alsavel.codegen.Dialog.PropertiesEditor
       // However, the combo box will list the delegates supported by the parent.
       // Thus, it is necessary to load the list of delegates.
       VSDDelegate[] LDelegates = _descriptiveModel.ComponentsData.SupportedDelegates;
-      // An empty array passes this check; PrepareNewRow then fails when it reads
-      // _supportedDelegates[0].
+      // An empty array passes this check; PrepareNewRow then leaves the new row's delegate unset.
       if (LDelegates == null)
         throw new NotSupportedException ("No delegate could be found");
       
@@ -122,11 +121,11 @@ namespace com.quavanex.alsavel.codegen.Dialog.PropertiesEditor
       DataGridViewComboBoxCell LDelegateCell = new DataGridViewComboBoxCell();
       LDelegateCell.Items.AddRange(_supportedDelegates);
       // A new definition's Delegate is checked against the list; if it is not found, the first
-      // supported delegate is written to both the cell and the model.
+      // supported delegate, if any, is written to both the cell and the model.
       if (LDelegateCell.Items.Contains(LDelegate.Delegate)) {
         LDelegateCell.Value = LDelegate.Delegate;
       }
-      else {
+      else if (_supportedDelegates.Length > 0) {
         LDelegateCell.Value = _supportedDelegates[0];
         LDelegate.Delegate = _supportedDelegates[0];
       }
@@ -155,9 +154,8 @@ namespace com.quavanex.alsavel.codegen.Dialog.PropertiesEditor
       _dialogModel.BeginUpdate ();
 
       DLGCallbackDef LDelegate = (DLGCallbackDef) LRow.Tag;
-      // A cell emptied by the user can have a null Value, and ToString then throws; this method
-      // has no try/catch around it.
-      string LCellValue = iCell.Value.ToString();
+      // A cell emptied by the user can have a null Value, which is read as an empty text.
+      string LCellValue = Convert.ToString(iCell.Value);
       if (iCell.ColumnIndex == 0) {
         LDelegate.Name = LCellValue;
       }

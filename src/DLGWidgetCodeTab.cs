@@ -70,7 +70,7 @@ namespace com.quavanex.alsavel.codegen.Dialog.PropertiesEditor
 
             // With no supported code parts the combo, active code and editor content are left
             // unchanged.
-            if (lCodeParts == null) return;
+            if (lCodeParts == null || lCodeParts.Length == 0) return;
 
             _activeCode = null;
 

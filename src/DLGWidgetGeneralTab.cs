@@ -212,6 +212,8 @@ namespace com.quavanex.alsavel.codegen.Dialog.PropertiesEditor
 
         private void UpdateRenderIcon()
         {
+            // The button's image is made here, so the one it replaces is released below.
+            Image oldImage = _browseRenderIconBtn.Image;
             Image icon = _resourceHandler.GetIcon(_widgetDesc.Behavior.IconName);
             if (icon == null)
             {
@@ -228,6 +230,7 @@ namespace com.quavanex.alsavel.codegen.Dialog.PropertiesEditor
                 _browseRenderIconBtn.Image = new Bitmap(icon, size);
                 _browseRenderIconBtn.Text = "";
             }
+            if (oldImage != null) oldImage.Dispose();
         }
 
         private void UpdateToolboxIcon()
@@ -236,6 +239,7 @@ namespace com.quavanex.alsavel.codegen.Dialog.PropertiesEditor
             if (_widgetDesc.ToolboxItem == null)
                 return;
 
+            Image oldImage = _browseToolboxIconBtn.Image;
             icon = _resourceHandler.GetIcon(_widgetDesc.ToolboxItem.IconName);
             if (icon == null)
             {
@@ -251,6 +255,7 @@ namespace com.quavanex.alsavel.codegen.Dialog.PropertiesEditor
                 _browseToolboxIconBtn.Image = new Bitmap(icon, size);
                 _browseToolboxIconBtn.Text = "";
             }
+            if (oldImage != null) oldImage.Dispose();
         }
 
         private void UpdateRenderIconState()
@@ -308,6 +313,7 @@ namespace com.quavanex.alsavel.codegen.Dialog.PropertiesEditor
                     // name and refreshes the button image.
                     _renderIconEditor.Text = dialog.SelectedIcon;
                 }
+                dialog.Dispose();
             }
         }
 
@@ -377,6 +383,7 @@ namespace com.quavanex.alsavel.codegen.Dialog.PropertiesEditor
                     // and refreshes the button image.
                     _toolboxIconEditor.Text = dialog.SelectedIcon;
                 }
+                dialog.Dispose();
             }
         }
 

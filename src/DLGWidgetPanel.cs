@@ -124,6 +124,10 @@ namespace com.quavanex.alsavel.codegen.Dialog.PropertiesEditor
       /// </summary>
       public void Load()
       {
+         // The tabs of the previous Load are released before they are rebuilt.
+         if (_callbacksPanel != null) _callbacksPanel.Dispose();
+         if (_generalPanel != null) _generalPanel.Dispose();
+         if (_propertiesPanel != null) _propertiesPanel.Dispose();
          _callbacksPanel = new DLGWidgetCallbacksTab(_serviceProvider, _descriptiveModel, _dialogModel);
          _callbacksPanel.Init(_widgetDef);
          _productionPanel.Init(_widgetDef);
@@ -133,12 +137,13 @@ namespace com.quavanex.alsavel.codegen.Dialog.PropertiesEditor
          _propertiesPanel.Init(_widgetDef);
 
          // Clearing _activatedButton first is needed; otherwise the click would match it and
-         // return early, leaving the old, discarded panel on screen.
+         // return early. The handler is called directly, since PerformClick does nothing while the
+         // view is hidden.
          if (_activatedButton != null)
          {
              RadioButton button = _activatedButton;
              _activatedButton = null;
-             button.PerformClick();
+             PartButton_Click(button, EventArgs.Empty);
          }
       }
 

@@ -190,10 +190,10 @@ namespace com.quavanex.alsavel.codegen.Dialog.PropertiesEditor
               DataGridViewTextBoxCell textBox = new DataGridViewTextBoxCell();
               if ((iType == "float") || (iType == "double"))
               {
-                 float floatValue;
+                 double floatValue;
                  // Parsing is only a check; the stored text is shown unchanged when it parses, and
                  // "0" is shown otherwise.
-                 bool conversionOk = Single.TryParse(iValue, DLGFloatConverter.FloatingNumberStyle, DLGFloatConverter.FloatingNumberFormat, out floatValue);
+                 bool conversionOk = Double.TryParse(iValue, DLGFloatConverter.FloatingNumberStyle, DLGFloatConverter.FloatingNumberFormat, out floatValue);
                  if (!conversionOk)
                     textBox.Value = "0"; // set a default value 0 if impossible to convert the current value to float
                  else
@@ -242,9 +242,8 @@ namespace com.quavanex.alsavel.codegen.Dialog.PropertiesEditor
                 if (!isPropertyDef) return;
                     _dialogModel.BeginUpdate();
                 DLGPropertyDef def = (DLGPropertyDef)row.Tag;
-                // A null cell value throws here after BeginUpdate, so EndUpdate is not reached for
-                // that change.
-                String value = iCell.Value.ToString();
+                // A null cell value is read as an empty text.
+                String value = Convert.ToString(iCell.Value);
 				
                 if (iCell.ColumnIndex == 0)
                 {
@@ -282,7 +281,7 @@ namespace com.quavanex.alsavel.codegen.Dialog.PropertiesEditor
                          }
                     }
                     //store the value
-                    def.DefaultValue = iCell.Value.ToString();
+                    def.DefaultValue = Convert.ToString(iCell.Value);
                  }
                  else if (iCell.ColumnIndex == 3)
                  {
@@ -303,6 +302,8 @@ namespace com.quavanex.alsavel.codegen.Dialog.PropertiesEditor
             }
             catch (Exception exc)
             {
+                 // Nothing before BeginUpdate throws, so the change it opened is closed here.
+                 _dialogModel.EndUpdate();
                  _messagingHandler.ThrowFailure(exc);
             }
         }

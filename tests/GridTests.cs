@@ -72,6 +72,22 @@ namespace com.quavanex.alsavel.codegen.Tests
     }
 
     [Fact]
+    public void ANullCellIsStoredAsEmptyAndItsChangeIsClosed()
+    {
+      using (Host host = new Host())
+      {
+        int changes = 0;
+        host.Model.Changed += delegate { changes++; };
+        DLGWidgetDef widget = host.Model.WidgetDefData;
+        host.ShowTab("Properties")[2, 0].Value = null;
+        Assert.Equal("", widget.Properties[0].DefaultValue);
+        host.ShowTab("Callbacks")[1, 0].Value = null;
+        Assert.Equal("", widget.Callbacks[0].Delegate);
+        Assert.Equal(2, changes);
+      }
+    }
+
+    [Fact]
     public void ARefusedNameIsShownOnceWhenTheFormSelectsItsActiveControlAgain()
     {
       using (Host host = new Host())

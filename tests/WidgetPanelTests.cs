@@ -7,6 +7,8 @@ using System.Windows.Forms;
 using Xunit;
 
 using com.quavanex.alsavel.codegen.Dialog.Model.PropertiesEditor;
+using com.quavanex.alsavel.codegen.Dialog.PropertiesEditor;
+using com.quavanex.alsavel.codegen.Infra.Interfaces.ComponentModel;
 
 namespace com.quavanex.alsavel.codegen.Tests
 {
@@ -187,6 +189,25 @@ namespace com.quavanex.alsavel.codegen.Tests
           new[] {pressed.Name, pressed.Delegate, pressed.Category, pressed.Description});
         Assert.False(pressed.Mergeable);
         Assert.Equal(3, grid.Rows.Count);
+      }
+    }
+
+    [Fact]
+    public void EmptyDelegateAndCodePartListsStillLoad()
+    {
+      using (Host host = new Host())
+      {
+        host.Model.DescriptiveModel.ComponentsData.SupportedDelegates = new VSDDelegate[0];
+        host.Panel.Load();
+        Host.Edit(host.ShowTab("Callbacks"), 1, 0, "Pressed");
+        Assert.Equal("Pressed", host.Model.WidgetDefData.Callbacks[1].Name);
+
+        DLGWidgetDef widget = new DLGWidgetDef(new string[0]);
+        widget.Behavior.Model = "CustomWrapped";
+        host.Model.WidgetDefData = widget;
+        Control view = new DLGWidgetPanel(host.Services, host.Model).GetDesignView();
+        Host.Find<RadioButton>(view, "Production").PerformClick();
+        Assert.Empty(Host.Find<ComboBox>(view).Items);
       }
     }
 
