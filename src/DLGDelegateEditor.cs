@@ -37,7 +37,7 @@ namespace com.quavanex.alsavel.codegen.Dialog.PropertiesEditor
       this._returnEditor.Text = this._delegate.ReturnType;
       this._argumentsEditor.Text = this._delegate.Arguments;
 
-      // The name cannot be typed here; it changes only through ChangeEnumName.
+      // The name cannot be typed here; it changes only through ChangeDelegateName.
       this._nameEditor.ReadOnly = true;
       _returnEditor.TextChanged+=new EventHandler(ReturnEditor_TextChanged);
       _argumentsEditor.TextChanged+=new EventHandler(ArgumentsEditor_TextChanged);
@@ -69,7 +69,7 @@ namespace com.quavanex.alsavel.codegen.Dialog.PropertiesEditor
     /// <summary>
     /// Changes only the displayed name.
     /// </summary>
-    internal void ChangeEnumName(string iName)
+    internal void ChangeDelegateName(string iName)
     {
       _nameEditor.Text = iName;
     }

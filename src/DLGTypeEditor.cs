@@ -113,7 +113,7 @@ namespace com.quavanex.alsavel.codegen.Dialog.PropertiesEditor
       // Folder nodes have no Tag; the label edit handlers use that null Tag to refuse renaming the
       // "Types", "Enums" and "Delegates" folders.
       _itemsTree.BeforeLabelEdit += new NodeLabelEditEventHandler (ItemsTree_BeforeLabelEdit);
-      _itemsTree.AfterLabelEdit += new NodeLabelEditEventHandler (_itemsTree_AfterLabelEdit);
+      _itemsTree.AfterLabelEdit += new NodeLabelEditEventHandler (ItemsTree_AfterLabelEdit);
       _itemsTree.LabelEdit = true;
       _itemsTree.HideSelection = false;
 
@@ -147,24 +147,24 @@ namespace com.quavanex.alsavel.codegen.Dialog.PropertiesEditor
     {
       // The selection is remembered by node Name and looked up again after the rebuild, because
       // InitEditableElements replaces every child node with a new one.
-      String GuidedType = null;
+      String LSelectedName = null;
  
       if (_itemsTree.SelectedNode != null) {
-        GuidedType = _itemsTree.SelectedNode.Name;
+        LSelectedName = _itemsTree.SelectedNode.Name;
       }
       
       InitEditableElements ();
 
-      if (GuidedType != null) {
+      if (LSelectedName != null) {
         // Enums are searched before delegates, so if an enum and a delegate share a name the enum
         // node wins.
-        TreeNode[] LNode = _enumsNode.Nodes.Find (GuidedType, false);
-        if (LNode != null && LNode.Length > 0)
-          _itemsTree.SelectedNode = LNode[0];
+        TreeNode[] LNodes = _enumsNode.Nodes.Find (LSelectedName, false);
+        if (LNodes != null && LNodes.Length > 0)
+          _itemsTree.SelectedNode = LNodes[0];
         else {
-          LNode = _delegatesNode.Nodes.Find (GuidedType, false);
-          if (LNode != null && LNode.Length > 0)
-            _itemsTree.SelectedNode = LNode[0];
+          LNodes = _delegatesNode.Nodes.Find (LSelectedName, false);
+          if (LNodes != null && LNodes.Length > 0)
+            _itemsTree.SelectedNode = LNodes[0];
         }
       }
     }
@@ -366,7 +366,7 @@ namespace com.quavanex.alsavel.codegen.Dialog.PropertiesEditor
     /// </summary>
     /// <param name="sender">Event sender.</param>
     /// <param name="e">Event arguments.</param>
-    private void _itemsTree_AfterLabelEdit (Object sender, NodeLabelEditEventArgs e) 
+    private void ItemsTree_AfterLabelEdit (Object sender, NodeLabelEditEventArgs e) 
     {
       try { 
         // No effect
@@ -425,7 +425,7 @@ namespace com.quavanex.alsavel.codegen.Dialog.PropertiesEditor
             if (_activeDelegateEditor != null) {
               // The name is pushed into the open editor so it shows the new name without having to
               // be selected again.
-              _activeDelegateEditor.ChangeEnumName (LTheType.Name);
+              _activeDelegateEditor.ChangeDelegateName (LTheType.Name);
             }
 
             _dialogModel.EndUpdate();
