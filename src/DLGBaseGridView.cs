@@ -171,7 +171,7 @@ namespace com.quavanex.alsavel.codegen.Dialog.PropertiesEditor
           }
 
 
-          bool bToBeRemoved=false;
+          bool bNameUsed=false;
 
           // On cherche si la propriété existe dans la liste des propriétés
           foreach(DLGPropertyDef other in  _widgetDef.Properties)
@@ -181,14 +181,14 @@ namespace com.quavanex.alsavel.codegen.Dialog.PropertiesEditor
 
             if (other.Name==newVal)
             {
-              bToBeRemoved = true;
+              bNameUsed = true;
               break;
             }
           }
 
 
           // Si on ne l'a pas trouvé dans la liste des propriétés, on cherche dans la liste des callback
-          if (!bToBeRemoved)
+          if (!bNameUsed)
           {
              // Property and callback names share one namespace: a name used by either is refused.
              foreach(DLGCallbackDef other in  _widgetDef.Callbacks)
@@ -198,7 +198,7 @@ namespace com.quavanex.alsavel.codegen.Dialog.PropertiesEditor
 
               if (other.Name == newVal)
               {
-                bToBeRemoved = true;
+                bNameUsed = true;
                 break;
               }
             }
@@ -206,7 +206,7 @@ namespace com.quavanex.alsavel.codegen.Dialog.PropertiesEditor
          
 
           // Si on trouvé on ne peux accepter ce nom
-          if (bToBeRemoved)
+          if (bNameUsed)
           {
             VSDMessaging.ShowNLSMessage("IDDDesignerMsg","PropertyNameUsed",new object[]{});
             e.Cancel = true;

@@ -50,13 +50,13 @@ namespace com.quavanex.alsavel.codegen.Dialog.PropertiesEditor
             _widgetDesc = iWidgetDesc;
 
             //Update dialog file and widget name
-            string _fileName = _documentInfo.FileTitle;
+            string fileName = _documentInfo.FileTitle;
             // The widget name follows the document's file title; when they differ the model is
             // updated so the name matches the file.
-            if (_fileName != _widgetDesc.Name)
+            if (fileName != _widgetDesc.Name)
             {
                 _dialogModel.BeginUpdate();
-                _widgetDesc.Name = _fileName;
+                _widgetDesc.Name = fileName;
                 _dialogModel.EndUpdate();
             }
             _nameEditor.Text = _widgetDesc.Name;
