@@ -5,7 +5,7 @@ namespace com.quavanex.alsavel.codegen.Dialog.PropertiesEditor
   /// <summary>
   /// Conteneur pour les valeurs 'double'
   /// </summary>
-  [TypeConverter(typeof(DLGFloatConverter)),]
+  [TypeConverter(typeof(DLGFloatConverter))]
   internal class DLGFloat
   {
 

@@ -47,7 +47,7 @@ namespace com.quavanex.alsavel.codegen.Dialog.PropertiesEditor
       if (!goodConversion)
       {
         // Parsed only to reject text that is valid in neither form; the number is discarded.
-        double alreadyPoint = double.Parse(newValue, FloatingNumberStyle, AltFloatingNumberFormat);
+        double.Parse(newValue, FloatingNumberStyle, AltFloatingNumberFormat);
         newValue = newValue.Replace(',','.');      
       }    
 
