@@ -67,25 +67,25 @@ namespace com.quavanex.alsavel.codegen.Dialog.PropertiesEditor
       SuspendUpdate();
       // Cells are added in column order; ValueChanged relies on that order when it maps column
       // indexes 0 to 4 to the callback fields.
-      foreach (DLGCallbackDef LDelegate in iWidgetDesc.Callbacks) {
+      foreach (DLGCallbackDef LCallback in iWidgetDesc.Callbacks) {
         DataGridViewRow LNewRow = new System.Windows.Forms.DataGridViewRow();
 
         DataGridViewTextBoxCell LNameCell = new DataGridViewTextBoxCell();
-        LNameCell.Value = LDelegate.Name;
+        LNameCell.Value = LCallback.Name;
         LNewRow.Cells.Add(LNameCell);
 
         DataGridViewComboBoxCell LDelegateCell = new DataGridViewComboBoxCell();
         LDelegateCell.Items.AddRange(_supportedDelegates);
         // The stored delegate name is assigned as it is, even when it is not one of the supported
         // names in the list.
-        LDelegateCell.Value = LDelegate.Delegate;
+        LDelegateCell.Value = LCallback.Delegate;
         LDelegateCell.DisplayStyle = DataGridViewComboBoxDisplayStyle.DropDownButton;
         LNewRow.Cells.Add(LDelegateCell);
 
         DataGridViewComboBoxCell LMergeableCell = new DataGridViewComboBoxCell();
         LMergeableCell.Items.Add("true");
         LMergeableCell.Items.Add("false");
-        if (LDelegate.Mergeable == true) {
+        if (LCallback.Mergeable == true) {
           LMergeableCell.Value = "true";
         }
         else {
@@ -95,16 +95,16 @@ namespace com.quavanex.alsavel.codegen.Dialog.PropertiesEditor
         LNewRow.Cells.Add(LMergeableCell);
         
         DataGridViewTextBoxCell LCategoryCell = new DataGridViewTextBoxCell();
-        LCategoryCell.Value = LDelegate.Category;
+        LCategoryCell.Value = LCallback.Category;
         LNewRow.Cells.Add(LCategoryCell);
 
         DataGridViewTextBoxCell LDescriptionCell = new DataGridViewTextBoxCell();
-        LDescriptionCell.Value = LDelegate.Description;
+        LDescriptionCell.Value = LCallback.Description;
         LNewRow.Cells.Add(LDescriptionCell);
 
         // The Tag links the row to its callback definition, which ValueChanged and DeleteRow
         // update.
-        LNewRow.Tag = LDelegate;
+        LNewRow.Tag = LCallback;
 
         this.Rows.Add (LNewRow);
       }
@@ -114,20 +114,20 @@ namespace com.quavanex.alsavel.codegen.Dialog.PropertiesEditor
 
     protected override void PrepareNewRow(DataGridViewRow iRow)
     {
-      DLGCallbackDef LDelegate = new DLGCallbackDef();
-      iRow.Tag = LDelegate;
+      DLGCallbackDef LCallback = new DLGCallbackDef();
+      iRow.Tag = LCallback;
 
       // Initialize the delegate
       DataGridViewComboBoxCell LDelegateCell = new DataGridViewComboBoxCell();
       LDelegateCell.Items.AddRange(_supportedDelegates);
       // A new definition's Delegate is checked against the list; if it is not found, the first
       // supported delegate, if any, is written to both the cell and the model.
-      if (LDelegateCell.Items.Contains(LDelegate.Delegate)) {
-        LDelegateCell.Value = LDelegate.Delegate;
+      if (LDelegateCell.Items.Contains(LCallback.Delegate)) {
+        LDelegateCell.Value = LCallback.Delegate;
       }
       else if (_supportedDelegates.Length > 0) {
         LDelegateCell.Value = _supportedDelegates[0];
-        LDelegate.Delegate = _supportedDelegates[0];
+        LCallback.Delegate = _supportedDelegates[0];
       }
       LDelegateCell.DisplayStyle = DataGridViewComboBoxDisplayStyle.DropDownButton;
       // Only the combo box columns are replaced; the name and description text cells are left as
@@ -142,7 +142,7 @@ namespace com.quavanex.alsavel.codegen.Dialog.PropertiesEditor
       LMergeableCell.DisplayStyle = DataGridViewComboBoxDisplayStyle.DropDownButton;
       ReplaceCell(iRow, 2, LMergeableCell);
 
-      iRow.Cells[3].Value = LDelegate.Category;
+      iRow.Cells[3].Value = LCallback.Category;
     }
 
     protected override void ValueChanged (DataGridViewCell iCell) 
@@ -153,27 +153,27 @@ namespace com.quavanex.alsavel.codegen.Dialog.PropertiesEditor
       
       _dialogModel.BeginUpdate ();
 
-      DLGCallbackDef LDelegate = (DLGCallbackDef) LRow.Tag;
+      DLGCallbackDef LCallback = (DLGCallbackDef) LRow.Tag;
       // A cell emptied by the user can have a null Value, which is read as an empty text.
       string LCellValue = Convert.ToString(iCell.Value);
       if (iCell.ColumnIndex == 0) {
-        LDelegate.Name = LCellValue;
+        LCallback.Name = LCellValue;
       }
       else if (iCell.ColumnIndex == 1) {
-        LDelegate.Delegate = LCellValue;
+        LCallback.Delegate = LCellValue;
       }
       else if (iCell.ColumnIndex == 2) {
         // Any value other than the exact string "true" is stored as false.
         if (LCellValue == "true")
-          LDelegate.Mergeable = true;
+          LCallback.Mergeable = true;
         else
-          LDelegate.Mergeable = false;
+          LCallback.Mergeable = false;
       }
       else if (iCell.ColumnIndex == 3) {
-        LDelegate.Category = LCellValue;
+        LCallback.Category = LCellValue;
       }
       else if (iCell.ColumnIndex == 4) {
-        LDelegate.Description = LCellValue;
+        LCallback.Description = LCellValue;
       }
 
       _dialogModel.EndUpdate();
