@@ -78,29 +78,29 @@ namespace com.quavanex.alsavel.codegen.Dialog.PropertiesEditor
             // state.
             SuspendUpdate();
 
-            foreach (DLGPropertyDef widget in _widgetDef.Properties)
+            foreach (DLGPropertyDef property in _widgetDef.Properties)
             {
                 DataGridViewRow row = new DataGridViewRow();
 
                 DataGridViewTextBoxCell cell1 = new DataGridViewTextBoxCell();
-                cell1.Value = widget.Name;
+                cell1.Value = property.Name;
                 row.Cells.Add(cell1);
 
                 DataGridViewComboBoxCell cell2 = new DataGridViewComboBoxCell();
                 cell2.DisplayStyle = DataGridViewComboBoxDisplayStyle.DropDownButton;
                 // A type missing from the list is still set as the value; a combo cell whose value
                 // is not among its items can raise a DataError when displayed.
-                cell2.Items.AddRange((object[])_supportedTypes);
-                cell2.Value = widget.Type;
+                cell2.Items.AddRange(_supportedTypes);
+                cell2.Value = property.Type;
                 row.Cells.Add(cell2);
 				
-                row.Cells.Add(GetDefaultValueCell(widget.Type, widget.DefaultValue));
+                row.Cells.Add(GetDefaultValueCell(property.Type, property.DefaultValue));
 
                 DataGridViewComboBoxCell cell4 = new DataGridViewComboBoxCell();
                 cell4.DisplayStyle = DataGridViewComboBoxDisplayStyle.DropDownButton;
                 cell4.Items.Add("true");
                 cell4.Items.Add("false");
-                if (widget.Mergeable == true)
+                if (property.Mergeable == true)
                 {
                     cell4.Value = "true";
                 }
@@ -111,17 +111,17 @@ namespace com.quavanex.alsavel.codegen.Dialog.PropertiesEditor
                 row.Cells.Add(cell4);
 
                 DataGridViewTextBoxCell cell5 = new DataGridViewTextBoxCell();
-                cell5.Value = widget.Category;
+                cell5.Value = property.Category;
                 row.Cells.Add(cell5);
 
                 DataGridViewTextBoxCell cell6 = new DataGridViewTextBoxCell();
-                cell6.Value = widget.Description;
+                cell6.Value = property.Description;
                 row.Cells.Add(cell6);
 
                 Rows.Add(row);
                 // The Tag is set after Rows.Add, so any ValueChanged raised during the add sees no
                 // DLGPropertyDef and is ignored.
-                row.Tag = widget;
+                row.Tag = property;
             }
             FinishInit(_widgetDef);
         }
@@ -142,7 +142,7 @@ namespace com.quavanex.alsavel.codegen.Dialog.PropertiesEditor
               string[] enumItems = myEnum.Items;
               if (enumItems != null)
               {
-                 comboBox.Items.AddRange((object[])enumItems);
+                 comboBox.Items.AddRange(enumItems);
               }
               if (!(comboBox.Items.Contains(iValue)))
               {
@@ -219,7 +219,7 @@ namespace com.quavanex.alsavel.codegen.Dialog.PropertiesEditor
             iRow.Tag = wDef;
             DataGridViewComboBoxCell cell2 = new DataGridViewComboBoxCell();
             cell2.DisplayStyle = DataGridViewComboBoxDisplayStyle.DropDownButton;
-            cell2.Items.AddRange((object[])_supportedTypes);
+            cell2.Items.AddRange(_supportedTypes);
             cell2.Value = wDef.Type;
             ReplaceCell(iRow, 1, cell2);
             DataGridViewComboBoxCell cell4 = new DataGridViewComboBoxCell();
@@ -261,22 +261,21 @@ namespace com.quavanex.alsavel.codegen.Dialog.PropertiesEditor
                  {
                     if ((def.Type == "float") || (def.Type == "double"))
                     {
-                         string floatValue = value;
                          double doubleValue;
                          // The primary format is tried first, then the alternate one; text
                          // accepted only by the alternate has commas turned into dots, e.g. "1,5"
                          // is stored as "1.5".
-                         bool bConverted = Double.TryParse(floatValue, DLGFloatConverter.FloatingNumberStyle, DLGFloatConverter.FloatingNumberFormat, out doubleValue);
+                         bool bConverted = Double.TryParse(value, DLGFloatConverter.FloatingNumberStyle, DLGFloatConverter.FloatingNumberFormat, out doubleValue);
                          if (!bConverted)
                          {
-                            bConverted = Double.TryParse(floatValue, DLGFloatConverter.FloatingNumberStyle, DLGFloatConverter.AltFloatingNumberFormat, out doubleValue);
+                            bConverted = Double.TryParse(value, DLGFloatConverter.FloatingNumberStyle, DLGFloatConverter.AltFloatingNumberFormat, out doubleValue);
                             if (!bConverted)
                             {
                                iCell.Value = "0"; // set a default value 0 if impossible to convert the current value to float
                             }
                             else
                             {
-                               iCell.Value = floatValue.Replace(',','.');
+                               iCell.Value = value.Replace(',','.');
                             }
                          }
                     }
